@@ -1,0 +1,10 @@
+/// <summary>
+/// Adds index and count to nick and score, both ints usable directly.
+/// </summary>
+public class fame_list_sort2_entry
+{
+    public int index;
+    public string nick;
+    public int score;
+    public int count;
+}
