@@ -153,6 +153,15 @@ public class GameMain_Scr : MonoBehaviour
 		Banner_Request_Init();
 
 		Alert_Dialog_Theme( 0 );
+
+		EtceteraAndroidManager.albumChooserSucceededEvent += imageLoaded;
+		EtceteraAndroidManager.texturefileMadeEvent += texturefileMade;
+	}
+
+	void OnDestroy()
+	{
+		EtceteraAndroidManager.albumChooserSucceededEvent -= imageLoaded;
+		EtceteraAndroidManager.texturefileMadeEvent -= texturefileMade;
 	}
 
 	void Start()
@@ -1826,6 +1835,20 @@ public class GameMain_Scr : MonoBehaviour
 		yield return new WaitForSeconds( 0.1f );
 
 		EtceteraAndroid.texturefile_make( GlobalVars.Gupload_pic_path );
+	}
+
+	/// <summary>
+	/// texturefile_make has written profile_image.png: the dialog shown by Image_Upload closes and the
+	/// profile picture is uploaded.
+	/// </summary>
+	public void texturefileMade( string filePath )
+	{
+		HideProgress_Dialog();
+
+		if ( !GameHttpResult_Scr.instance.world_pic_upload_type )
+		{
+			GameHttpResult_Scr.instance.Rank_Center_Profile_Pic_Http( true );
+		}
 	}
 
 

@@ -154,7 +154,7 @@ public class Popup_Scr : MonoBehaviour
                     GameMgr.instance.Hack_Prevent_Medal_Init();
                     GameMain_Scr.instance.Game_Info_Label_Load1();
 
-                    GameMain_Scr.instance.Zenverio_Sound_On_n(98);
+                    GameMain_Scr.instance.Nmart_Sound_On_n(98);
                     GameMgr.instance.Toast2(false, false, false, false, "정리 완료", "이상한 메달을 발견하였습니다.");
                 }
                 break;

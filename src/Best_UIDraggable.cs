@@ -1,0 +1,1 @@
+public class Best_UIDraggable : General_UIDraggable { }

@@ -1,0 +1,1 @@
+public class Fame_UIDraggable : General_UIDraggable { }

@@ -1,0 +1,1 @@
+public class Help_UIDraggable : General_UIDraggable { }

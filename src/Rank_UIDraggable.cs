@@ -1,0 +1,1 @@
+public class Rank_UIDraggable : General_UIDraggable { }

@@ -1,0 +1,1 @@
+public class Star_UIDraggable : General_UIDraggable { }

@@ -1,0 +1,1 @@
+public class Today_UIDraggable : General_UIDraggable { }
