@@ -94,16 +94,19 @@ namespace UnityEngine
 		internal static void Call(MonoBehaviour b, string name, object[] args = null)
 		{
 			int count = args == null ? 0 : args.Length;
-			for (var t = b.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			var key = (b.GetType(), name, count);
+			if (!messages.TryGetValue(key, out var m))
 			{
-				var m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == count);
-				if (m == null) continue;
-				try { m.Invoke(b, args); }
-				catch (TargetInvocationException e) { Log(e.InnerException); }
-				return;
+				for (var t = b.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+					m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+						.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == count);
+				messages[key] = m;
 			}
+			if (m == null) return;
+			try { m.Invoke(b, args); }
+			catch (TargetInvocationException e) { Log(e.InnerException); }
 		}
+		static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
 
 		internal static void Log(Exception e)
 		{
