@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Hosting;
@@ -21,9 +22,12 @@ public abstract class GameTest : IDisposable
 	protected RankState server;
 	WebApplication app;
 
+	/// <summary>GlobalVars as a new process has them; each test starts from these.</summary>
+	static readonly System.Collections.Generic.Dictionary<FieldInfo, object> initial = typeof(GlobalVars).GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f, f => f.GetValue(null));
+
 	protected GameTest()
 	{
-		typeof(GlobalVars).TypeInitializer.Invoke(null, null);
+		foreach (var f in initial) f.Key.SetValue(null, f.Value is System.Collections.IList ? Activator.CreateInstance(f.Key.FieldType) : f.Value);
 		Application.persistentDataPath = data;
 		Console.SetOut(console);
 		TnkAd.Plugin.points = 0;
@@ -35,9 +39,9 @@ public abstract class GameTest : IDisposable
 		Engine.Run(1);
 	}
 
-	protected void StartServer()
+	protected void StartServer(string url = "http://127.0.0.1:0")
 	{
-		app = Server.Create(new[] { "--urls", "http://127.0.0.1:0" }, out server);
+		app = Server.Create(new[] { "--urls", url }, out server);
 		app.Start();
 		GlobalVars.Gweburl = app.Urls.First() + "/";
 	}
@@ -48,12 +52,20 @@ public abstract class GameTest : IDisposable
 		foreach (var line in lines)
 		{
 			Scene.Command(line);
-			while (Shown("Game_Main/Progress_Bar(Clone)") || Shown("World_Rank/Progress_Bar(Clone)")) { Thread.Sleep(2); Engine.Run(1); }
+			do
+			{
+				while (Busy()) { Thread.Sleep(2); Engine.Run(1); }
+				Engine.Run(2);
+			} while (Busy());
 		}
-		Engine.Run(2);
 	}
 
+	static bool Busy() { return Shown("Game_Main/Progress_Bar(Clone)") || Shown("World_Rank/Progress_Bar(Clone)"); }
+
 	protected static string Text(string path) { return Scene.Node(path).GetComponent<UILabel>().text; }
+
+	/// <summary>A label of the list row of that type and index.</summary>
+	protected static string Row(System.Type type, int index, string label) { return ((Component)UnityEngine.Object.FindObjectsOfType(type)[index]).transform.Find(label).GetComponent<UILabel>().text; }
 	protected static bool Shown(string path) { var n = Scene.Node(path); return n != null && n.gameObject.activeInHierarchy; }
 
 	/// <summary>The newest popup's title and text.</summary>

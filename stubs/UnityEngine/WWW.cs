@@ -40,7 +40,7 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20), DefaultRequestHeaders = { ConnectionClose = true } };
 		readonly Task task;
 		public string error;
 		public byte[] bytes = new byte[0];
