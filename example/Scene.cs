@@ -147,7 +147,7 @@ public static class Scene
 			case "back": Engine.Press(KeyCode.Escape); break;
 			case "press":
 			case "release":
-				((OnTouchEvent)UnityEngine.Object.FindObjectOfType(typeof(OnTouchEvent))).gameObject.SendMessage("OnPress", words[0] == "press");
+				(UnityEngine.Object.FindObjectOfType(typeof(OnTouchEvent)) as OnTouchEvent)?.gameObject.SendMessage("OnPress", words[0] == "press");
 				break;
 			case "type":
 				var parts = rest.Split(' ', 2);
@@ -182,6 +182,7 @@ public static class Scene
 		var sb = new StringBuilder();
 		var node = Node(path);
 		if (node == null) return "no such node: " + path + "\n";
+		if (!node.gameObject.activeInHierarchy) return path + " (hidden)\n";
 		Show(node, 0, sb);
 		var sounds = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)).Cast<AudioSource>().Where(a => a.isPlaying && a.clip != null);
 		sb.AppendLine("sound: " + string.Join(", ", sounds.Select(a => a.clip.name)));

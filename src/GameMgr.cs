@@ -455,11 +455,7 @@ public class GameMgr : MonoBehaviour
 
 	public IEnumerator Popup_GetTexture( string temp_url, System.Action<Texture2D> callback )
 	{
-		WWW www = new WWW( temp_url );
-
-		yield return www;
-
-		callback( string.IsNullOrEmpty( www.error ) ? www.texture : null );
+		return Load_GetTexture( temp_url, 0, ( texture, index_num ) => callback( texture ) );
 	}
 
 	//=================================================================================================================

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -41,6 +42,21 @@ public class MainScreenTests : GameTest
 		Cmd("back");
 		Assert.Equal(0, Popups());
 		Assert.False(Engine.quit);
+	}
+
+	[Fact]
+	public void Yes_on_the_exit_question_ends_the_program()
+	{
+		var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
+		foreach (var arg in new[] { typeof(Scene).Assembly.Location, "http://127.0.0.1:9/", data }) start.ArgumentList.Add(arg);
+		using var game = Process.Start(start);
+		game.StandardInput.WriteLine("back");
+		game.StandardInput.WriteLine("show");
+		game.StandardInput.WriteLine("Popup_Scr.Yes_OnClick");
+		game.StandardInput.Flush();
+
+		Assert.True(game.WaitForExit(30000));
+		Assert.Contains("Text_Label  \"게임을 종료하시겠습니까?\"", game.StandardOutput.ReadToEnd());
 	}
 
 	[Fact]

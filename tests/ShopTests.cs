@@ -213,5 +213,11 @@ public class ShopTests : GameTest
 		}
 		Assert.Equal(3, seen.Count);
 		Assert.Equal(0, Popups());
+
+		PlayerPrefs.SetInt("User_Gold_Medal", 500);
+		Cmd("GameMain_Scr.Info_Video_Btn2", "Popup_Scr.Yes_OnClick");
+		Assert.Equal("정리 완료 이상한 메달을 발견하였습니다.", Popup());
+		Assert.Equal(0, GlobalVars.Guser_gold_medal);
+		Assert.Equal("SystemSori1", GameMain_Scr.instance.GetComponent<AudioSource>().clip.name);
 	}
 }

@@ -339,4 +339,37 @@ public class WorldTests : GameTest
 		Cmd("Popup_Scr.Yes_OnClick");
 		Assert.Equal("닉네임 입력", Popup());
 	}
+	[Fact]
+	public void The_purple_nick_is_restored_from_the_server_and_a_nick_card_renames()
+	{
+		Known("옛이름");
+		Other("남의것", 0, today);
+		Cmd("GameMain_Scr.GameInfo_Btn_Open", "GameMain_Scr.Nmart_Tap_Btn_Open", "GameMain_Scr.Nmart_Item4_Buy_Btn2");
+		Assert.Equal("구매 이력이 없습니다.", Popup());
+
+		server.players[SystemInfo.deviceUniqueIdentifier].font_type = 9;
+		Cmd("Popup_Scr.Yes_OnClick", "GameMain_Scr.Nmart_Item4_Buy_Btn2");
+		Assert.Equal("복구가 완료되었습니다.", Popup());
+		Assert.Equal(1, PlayerPrefs.GetInt("User_Item4_Cnt"));
+
+		PlayerPrefs.SetInt("User_Item5_Cnt", 1);
+		Cmd("Popup_Scr.Yes_OnClick", "GameMain_Scr.Nmart_Item5_Buy_Btn2", "type Game_Main/Popup_Scr(Clone)/Input 남의것", "Popup_Scr.Yes_OnClick");
+		Assert.Equal("동일한 닉네임이 있습니다.", Popup());
+		Cmd("Popup_Toast_Scr.Yes_OnClick", "type Game_Main/Popup_Scr(Clone)/Input 새이름", "Popup_Scr.Yes_OnClick");
+		Assert.Equal("새이름님으로 변경되었습니다.", Popup());
+		Assert.Equal("새이름", server.players[SystemInfo.deviceUniqueIdentifier].nick);
+		Assert.Equal(0, PlayerPrefs.GetInt("User_Item5_Cnt"));
+		Assert.Equal("0", Text("Game_Main/Game_Info/Nmart/Nick_Num_Label"));
+	}
+
+	[Fact]
+	public void A_phone_unknown_to_the_server_cannot_rename()
+	{
+		StartServer();
+		Start();
+		PlayerPrefs.SetInt("User_Item5_Cnt", 1);
+		Cmd("GameMain_Scr.GameInfo_Btn_Open", "GameMain_Scr.Nmart_Item5_Buy_Btn2", "type Game_Main/Popup_Scr(Clone)/Input 새이름", "Popup_Scr.Yes_OnClick");
+		Assert.Equal("월드랭킹에 접속하여 닉네임을 생성해 주세요.", Popup());
+		Assert.Equal(1, PlayerPrefs.GetInt("User_Item5_Cnt"));
+	}
 }
