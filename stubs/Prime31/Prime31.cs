@@ -29,12 +29,10 @@ namespace Prime31
 
 	public static class EtceteraAndroid
 	{
-		public static bool progressDialogShown;
-
 		public static void setAlertDialogTheme(int theme) { }
 		public static void showAlert(string title, string message, string positiveButton) { Console.WriteLine("[alert] " + title + " / " + message + " [" + positiveButton + "]"); }
-		public static void showProgressDialog(string title, string message) { progressDialogShown = true; Console.WriteLine("[progress] " + message); }
-		public static void hideProgressDialog() { progressDialogShown = false; Console.WriteLine("[progress] hidden"); }
+		public static void showProgressDialog(string title, string message) { Console.WriteLine("[progress] " + message); }
+		public static void hideProgressDialog() { Console.WriteLine("[progress] hidden"); }
 		public static void showToast(string text, bool useShortDuration) { Console.WriteLine("[toast] " + text); }
 
 		public static void promptForPictureFromAlbum(string name)

@@ -44,7 +44,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool active = true;
 		[NonSerialized] internal bool prefab;
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)

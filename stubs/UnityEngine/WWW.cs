@@ -21,8 +21,6 @@ namespace UnityEngine
 			files.Add((fieldName, contents, fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
 		}
 
-		public byte[] data { get { return Encoding.UTF8.GetBytes(new FormUrlEncodedContent(fields).ReadAsStringAsync().Result); } }
-
 		internal HttpContent Content()
 		{
 			if (files.Count == 0) return new FormUrlEncodedContent(fields);
