@@ -173,7 +173,7 @@ public static class Scene
 		var parameters = method.GetParameters();
 		var args = parameters.Length == 0 ? null : new[] { Convert.ChangeType(argument, parameters[0].ParameterType) };
 		try { method.Invoke(live[index], args); }
-		catch (TargetInvocationException e) { Console.WriteLine("Exception: " + e.InnerException); }
+		catch (TargetInvocationException e) { Engine.Log(e.InnerException); }
 	}
 
 	/// <summary>The screen: the active nodes under the path with their label texts, sprite names and textures, then the sounds playing.</summary>

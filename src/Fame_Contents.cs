@@ -3,9 +3,9 @@ using System.Reflection;
 
 /// <summary>
 /// Row for one month of the hall of fame: the month, its first player (purple with the bought
-/// font) and score. A tap opens the month's top five through Fame_Manager.Fame_On_Accept. While
-/// the list is flagged empty the single row says so, and the trailing row that Fame_Manager adds
-/// from 8 months shows only the My Fame button.
+/// font) and score. A tap on a month's row opens its top five through Fame_Manager.Fame_On_Accept.
+/// While the list is flagged empty the single row says so, and the trailing row that Fame_Manager
+/// adds from 8 months shows only the My Fame button; a tap on either does nothing.
 /// </summary>
 public class Fame_Contents : GeneralContents {
 	public GameObject Fame_Prefeb;
@@ -52,6 +52,9 @@ public class Fame_Contents : GeneralContents {
 
 	public void PressButton_Accept()
 	{
+		if (m_GridIndex >= GlobalVars.Gworld_fame_List.Count)
+		{ return; }
+
 		// Fame_On_Accept is private, so it is found by name in any visibility.
 		MethodInfo func = m_Listener.GetType().GetMethod("Fame_On_Accept", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		if (func == null)

@@ -125,6 +125,8 @@ public class GameMgr : MonoBehaviour
 
 	public void SaveData( string temp_key, object temp_data )
 	{
+		// PlayerPrefs first, so the counts on disk always match the copy written here
+		PlayerPrefs.Save();
 		File.WriteAllText( Path.Combine( Application.persistentDataPath, temp_key + ".json" ), JsonWriter.Serialize( temp_data ) );
 	}
 

@@ -27,10 +27,16 @@ public abstract class GameTest : IDisposable
 
 	protected GameTest()
 	{
-		foreach (var f in initial) f.Key.SetValue(null, f.Value is System.Collections.IList ? Activator.CreateInstance(f.Key.FieldType) : f.Value);
-		Application.persistentDataPath = data;
+		NewProcess();
 		Console.SetOut(console);
 		TnkAd.Plugin.points = 0;
+	}
+
+	/// <summary>A new run on the same data folder: GlobalVars as at start, PlayerPrefs read back from disk.</summary>
+	protected void NewProcess()
+	{
+		foreach (var f in initial) f.Key.SetValue(null, f.Value is System.Collections.IList ? Activator.CreateInstance(f.Key.FieldType) : f.Value);
+		Application.persistentDataPath = data;
 	}
 
 	protected void Start()

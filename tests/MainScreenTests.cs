@@ -25,6 +25,22 @@ public class MainScreenTests : GameTest
 	}
 
 	[Fact]
+	public void What_was_earned_is_there_at_the_next_start_without_quitting()
+	{
+		Start();
+		Cmd("GameMain_Scr.GameInfo_Btn_Open", "GameMain_Scr.Info_Video_Menu_Open", "GameMain_Scr.Info_Video_Btn1");
+		Assert.Empty(Engine.errors);
+		Engine.Reset();
+		NewProcess();
+		Start();
+
+		Cmd("GameMain_Scr.GameInfo_Btn_Open");
+		Assert.Equal("1", Text("Game_Main/Game_Info/Medal_Label3"));
+		Cmd("GameMain_Scr.Info_Medal_Order_Btn");
+		Assert.Equal(0, Popups());
+	}
+
+	[Fact]
 	public void Back_key_closes_the_top_screen_then_asks_before_leaving()
 	{
 		Start();

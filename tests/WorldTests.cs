@@ -194,7 +194,9 @@ public class WorldTests : GameTest
 		Assert.Equal(month.Year + "년 " + month.Month + "월 Top5", Text("World_Rank/Rank_Popup1/title_label1"));
 		Assert.Equal("[000000]1위 [-][985ae3]선수13[-][000000]님 1301점[-]", Text("World_Rank/Rank_Popup1/fame_label1"));
 		Assert.Equal("[000000]5위 선수9님 901점[-]", Text("World_Rank/Rank_Popup1/fame_label5"));
-		Cmd("back", "Fame_Contents#9.MyRank_Fame_Btn_Open");
+		Cmd("back", "Fame_Contents#9.PressButton_Accept");
+		Assert.False(Shown("World_Rank/Rank_Popup1"));
+		Cmd("Fame_Contents#9.MyRank_Fame_Btn_Open");
 		Assert.Equal("최다 1위", Text("World_Rank/Rank_Popup1/title_label2"));
 		Assert.Equal("6달 1위", Text("World_Rank/Rank_Popup1/rank_label1"));
 		Assert.Equal("[985ae3]선수13[-]", Text("World_Rank/Rank_Popup1/rank_label2"));

@@ -30,11 +30,10 @@ public class UITexture : MonoBehaviour
 
 public class UIButton : MonoBehaviour { }
 
-/// <summary>Writes its value into its label (or the default text when empty) and calls onChange when the value changes.</summary>
+/// <summary>Writes its value into its label and calls onChange when the value changes.</summary>
 public class UIInput : MonoBehaviour
 {
 	public UILabel label;
-	public string defaultText = "";
 	public bool isSelected;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	string mValue = "";
@@ -47,7 +46,7 @@ public class UIInput : MonoBehaviour
 			value = value ?? "";
 			if (value == mValue) return;
 			mValue = value;
-			if (label != null) label.text = value == "" ? defaultText : value;
+			if (label != null) label.text = value;
 			EventDelegate.Execute(onChange);
 		}
 	}

@@ -108,7 +108,7 @@ namespace UnityEngine
 		}
 		static readonly Dictionary<(Type, string, int), MethodInfo> messages = new Dictionary<(Type, string, int), MethodInfo>();
 
-		internal static void Log(Exception e)
+		public static void Log(Exception e)
 		{
 			errors.Add(e);
 			Console.WriteLine("Exception: " + e);

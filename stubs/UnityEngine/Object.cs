@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { if (!IsNull(obj)) Engine.destroyQueue.Add(obj); }
 
 		public static Object Instantiate(Object original) { return Engine.Copy(original); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Copy(original); }
 
 		/// <summary>A live component of the type on an active object, or null.</summary>
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
@@ -45,7 +44,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool prefab;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -111,7 +109,6 @@ namespace UnityEngine
 		[NonSerialized] GameObject owner;
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 	}
 

@@ -83,12 +83,7 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Values[key] = JsonSerializer.SerializeToElement(value); }
-		public static void SetFloat(string key, float value) { Values[key] = JsonSerializer.SerializeToElement(value); }
-		public static void SetString(string key, string value) { Values[key] = JsonSerializer.SerializeToElement(value); }
 		public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue; }
-		public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 	}
 
