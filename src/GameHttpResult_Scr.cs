@@ -238,8 +238,9 @@ public class GameHttpResult_Scr : MonoBehaviour
 			
 			// If the server version is newer than the client's own version, the user gets only the
 			// update prompt. Popup number 11 tells the popup code to open p_store_url, and the
-			// news and profile setup is skipped. p_ver must be a parseable float.
-			if(GlobalVars.Ggame_ver < float.Parse(p_ver))	{                                                           //서버의 버전이 클라이언트의 버전보다 높으면
+			// news and profile setup is skipped. p_ver is read with a dot as its decimal point,
+			// whatever the phone's region.
+			if(GlobalVars.Ggame_ver < float.Parse(p_ver, System.Globalization.CultureInfo.InvariantCulture))	{                                                           //서버의 버전이 클라이언트의 버전보다 높으면
 				GlobalVars.Gpopup_num = 11; GameMgr.instance.Popup2(true,true,true,false,"새로운 버전 알림!!","지금 바로 업데이트 하시겠습니까?"); //유저에게 최신버전으로 갱신할건지 알린다
 			} else {
 

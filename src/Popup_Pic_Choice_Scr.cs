@@ -54,7 +54,7 @@ public class Popup_Pic_Choice_Scr : MonoBehaviour {
 
         // Must be set before the tween starts, because MoveEnd reads it when the tween finishes.
         MoveEnd_Cmd = 1;
-        TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished.Add(new EventDelegate(this, "MoveEnd"));
+        EventDelegate.Set(TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished, new EventDelegate(this, "MoveEnd"));
         // Disabled so the background cannot be tapped again while the panel slides out.
         PopupPrefeb.transform.Find("BackGround").GetComponent<UIButton>().enabled = false;
         TweenColor.Begin(PopupPrefeb.transform.Find("BackGround").gameObject, 0.15f, new Color(255f, 255f, 255f, 0f));
@@ -70,7 +70,7 @@ public class Popup_Pic_Choice_Scr : MonoBehaviour {
         }
 
 		MoveEnd_Cmd = 2;
-		TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished.Add(new EventDelegate(this, "MoveEnd"));
+		EventDelegate.Set(TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished, new EventDelegate(this, "MoveEnd"));
         PopupPrefeb.transform.Find("BackGround").GetComponent<UIButton>().enabled = false;
         TweenColor.Begin(PopupPrefeb.transform.Find("BackGround").gameObject, 0.15f, new Color(255f, 255f, 255f, 0f));
 	}
@@ -85,7 +85,7 @@ public class Popup_Pic_Choice_Scr : MonoBehaviour {
         }
 
         MoveEnd_Cmd = 3;
-		TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished.Add(new EventDelegate(this, "MoveEnd"));
+		EventDelegate.Set(TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished, new EventDelegate(this, "MoveEnd"));
         PopupPrefeb.transform.Find("BackGround").GetComponent<UIButton>().enabled = false;
         TweenColor.Begin(PopupPrefeb.transform.Find("BackGround").gameObject, 0.15f, new Color(255f, 255f, 255f, 0f));
 	}
@@ -96,7 +96,7 @@ public class Popup_Pic_Choice_Scr : MonoBehaviour {
     public void Close_OnClick()
     {
 		MoveEnd_Cmd = 4;
-		TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished.Add(new EventDelegate(this, "MoveEnd"));
+		EventDelegate.Set(TweenPosition.Begin(PopupPrefeb.transform.Find("Contents").gameObject, 0.15f, vMovePos).onFinished, new EventDelegate(this, "MoveEnd"));
         PopupPrefeb.transform.Find("BackGround").GetComponent<UIButton>().enabled = false;
         TweenColor.Begin(PopupPrefeb.transform.Find("BackGround").gameObject, 0.15f, new Color(255f, 255f, 255f, 0f));
     }

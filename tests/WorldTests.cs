@@ -94,8 +94,18 @@ public class WorldTests : GameTest
 	public void A_newer_server_version_asks_to_update_and_opens_the_store()
 	{
 		Known("업데이트");
-		server.data.ver_android = "1.1";
-		Cmd("GameMain_Scr.WorldRank_Btn_Open");
+		var comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+		(comma.NumberFormat.NumberDecimalSeparator, comma.NumberFormat.NumberGroupSeparator) = (",", ".");
+		System.Globalization.CultureInfo.CurrentCulture = comma;
+		try
+		{
+			Cmd("GameMain_Scr.WorldRank_Btn_Open");
+			Assert.Equal(0, Popups());
+			Cmd("back");
+			server.data.ver_android = "1.1";
+			Cmd("GameMain_Scr.WorldRank_Btn_Open");
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture; }
 		Assert.Equal("새로운 버전 알림!! 지금 바로 업데이트 하시겠습니까?", Popup());
 
 		Cmd("Popup_Scr.Yes_OnClick");

@@ -64,6 +64,12 @@ public class EventDelegate
 		if (target != null) target.gameObject.SendMessage(methodName);
 	}
 
+	public static void Set(List<EventDelegate> list, EventDelegate del)
+	{
+		list.Clear();
+		list.Add(del);
+	}
+
 	public static void Execute(List<EventDelegate> list)
 	{
 		foreach (var d in list.ToArray()) d.Execute();
