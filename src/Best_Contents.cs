@@ -42,7 +42,7 @@ public class Best_Contents : GeneralContents {
 
 				if(!string.IsNullOrEmpty (entry.p_image_small))
 				{
-					StartCoroutine (GameMgr.instance.Load_GetTexture (GlobalVars.Gweburl_upload_url + entry.p_image_small, m_GridIndex, new System.Action<Texture2D, int>(LoadImage)));
+					StartCoroutine (GameMgr.instance.Load_GetTexture (GlobalVars.Gweburl_upload_url + entry.p_image_small, m_GridIndex, LoadImage));
 				}else{
 					Best_Prefeb.transform.Find ("Image_Texture").GetComponent<UITexture>().mainTexture = Resources.Load("Noimage/world_pic1", typeof(Texture2D)) as Texture;
 				}

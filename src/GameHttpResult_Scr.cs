@@ -502,7 +502,7 @@ public class GameHttpResult_Scr : MonoBehaviour
 			if( GlobalVars.Gworld_rank_List.Count > 0 )
 			{
 				PrefabRoot.transform.
-				Find("World_Rank").transform.
+				Find("World_Rank").
 				Find("Rank_Month").
 				Find("Title_Label").
 				Find("label2").GetComponent<UILabel>().text = "1위   " + GlobalVars.Gworld_rank_List[0].p_nick;
@@ -568,7 +568,7 @@ public class GameHttpResult_Scr : MonoBehaviour
 			if( GlobalVars.Gworld_today_List.Count > 0 )
 			{
 				PrefabRoot.transform.
-				Find("World_Rank").transform.
+				Find("World_Rank").
 				Find("Rank_Month").
 				Find("Title_Label").
 				Find("label2").GetComponent<UILabel>().text = "1위   " + GlobalVars.Gworld_today_List[0].p_nick;
@@ -1837,7 +1837,7 @@ public class GameHttpResult_Scr : MonoBehaviour
 		var temp_img_url = world_my_rank_p_image_small;
 		
 		PrefabRoot.transform.
-		Find("World_Rank").transform.
+		Find("World_Rank").
 		Find("Rank_Popup1").
 		Find("image_texture").GetComponent<UITexture>().mainTexture = null;
 		
@@ -1846,7 +1846,7 @@ public class GameHttpResult_Scr : MonoBehaviour
 			StartCoroutine(GameMgr.instance.Load_GetTexture(GlobalVars.Gweburl_upload_url+ temp_img_url, 3577, My_Rank_LoadImage));
 		} else {
 			PrefabRoot.transform.
-			Find("World_Rank").transform.
+			Find("World_Rank").
 			Find("Rank_Popup1").
 			Find("image_texture").GetComponent<UITexture>().mainTexture = Resources.Load("Noimage/world_pic1", typeof(Texture2D)) as Texture;
 
@@ -1857,7 +1857,7 @@ public class GameHttpResult_Scr : MonoBehaviour
 		
 		if (texture != null && index_num == 3577) {
 			PrefabRoot.transform.
-			Find("World_Rank").transform.
+			Find("World_Rank").
 			Find("Rank_Popup1").
 			Find("image_texture").GetComponent<UITexture>().mainTexture = texture;
 		}

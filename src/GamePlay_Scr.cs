@@ -201,7 +201,7 @@ public class GamePlay_Scr : MonoBehaviour
         // The time played so far is stored here so that StopGame1/2 can add it to the time of the
         // resumed run.
         item3_game_time = total_game_time;
-        first_game_time = (long)GlobalVars.GetCurrentMilliseconds()/1000;
+        first_game_time = GlobalVars.GetCurrentMilliseconds()/1000;
         total_game_time = 0;
         // The revive starts at 75 units, e.g. 75/400 = 19% of the bar without item2, which is why
         // the red bar sprite is used.
@@ -234,7 +234,7 @@ public class GamePlay_Scr : MonoBehaviour
         press_sound_cnt1 = 0;
         press_sound_cnt2 = 0;
         //////////////////////////
-        first_game_time = (long)GlobalVars.GetCurrentMilliseconds()/1000;
+        first_game_time = GlobalVars.GetCurrentMilliseconds()/1000;
         /////////////////////////
         total_game_time = 0;
         /////////////////////////
@@ -346,7 +346,7 @@ public class GamePlay_Scr : MonoBehaviour
         GetComponent<AudioSource>().mute = true;
         //////////////////////////////////////////////////
         PrefabPlay.transform.Find("Game_Play").gameObject.SetActive(true);
-        PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").transform.Find("background").GetComponent<UISprite>().spriteName = "item1";
+        PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").Find("background").GetComponent<UISprite>().spriteName = "item1";
         PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").gameObject.SetActive(false);
         PrefabPlay.transform.Find("Game_Play").Find("Item_Guard_Btn").gameObject.SetActive(false);
         PrefabPlay.transform.Find("Game_Play").Find("MirrorBall_Sprite").gameObject.SetActive(false);
@@ -742,7 +742,7 @@ public class GamePlay_Scr : MonoBehaviour
         if((item1_use_value1 > 0) && (item1_use_value2 > 0) && (item1_use_value3 > 0) && (item1_use_value1 == item1_use_value2 * 2f) && (item1_use_value1 == item1_use_value3 * 4f))
         {
             PrefabPlay.transform.Find("Game_Play").Find("Item_Guard_Btn").gameObject.SetActive(true);
-            PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").transform.Find("background").GetComponent<UISprite>().spriteName = "item2";
+            PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").Find("background").GetComponent<UISprite>().spriteName = "item2";
             PrefabPlay.transform.Find("Game_Play").Find("MirrorBall_Sprite").gameObject.SetActive(true);
             PrefabPlay.transform.Find("Game_Play").Find("MirrorBall_Sprite").GetComponent<UISprite>().spriteName = "me" + (student_sprite_num + 1);
             PrefabPlay.transform.Find("Game_Play").Find("Student_Sprite").GetComponent<UISprite>().spriteName = "trans_student" + (student_sprite_num + 2);
@@ -750,7 +750,7 @@ public class GamePlay_Scr : MonoBehaviour
         else
         {
             PrefabPlay.transform.Find("Game_Play").Find("Item_Guard_Btn").gameObject.SetActive(false);
-            PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").transform.Find("background").GetComponent<UISprite>().spriteName = "item1";
+            PrefabPlay.transform.Find("Game_Play").Find("Item_Btn").Find("background").GetComponent<UISprite>().spriteName = "item1";
             if(TouchChk == true)
             {
                 /////////////////////////////////////////////////////////
@@ -776,7 +776,7 @@ public class GamePlay_Scr : MonoBehaviour
         if(Game_Play_Sound[0].GetComponent<AudioSource>().isPlaying) Game_Play_Sound[0].GetComponent<AudioSource>().Stop();
         if(Game_Play_Sound[1].GetComponent<AudioSource>().isPlaying) Game_Play_Sound[1].GetComponent<AudioSource>().Stop();
         /////////////////////////////////
-        total_game_time = ((long)GlobalVars.GetCurrentMilliseconds() / 1000) - first_game_time + item3_game_time;
+        total_game_time = (GlobalVars.GetCurrentMilliseconds() / 1000) - first_game_time + item3_game_time;
         /////////////////////////////////
         score = score_cnt / 5;
         /////////////////////////////////////////////
@@ -800,7 +800,7 @@ public class GamePlay_Scr : MonoBehaviour
         if(Game_Play_Sound[0].GetComponent<AudioSource>().isPlaying) Game_Play_Sound[0].GetComponent<AudioSource>().Stop();
         if(Game_Play_Sound[1].GetComponent<AudioSource>().isPlaying) Game_Play_Sound[1].GetComponent<AudioSource>().Stop();
         /////////////////////////////////
-        total_game_time = ((long)GlobalVars.GetCurrentMilliseconds() / 1000) - first_game_time + item3_game_time;
+        total_game_time = (GlobalVars.GetCurrentMilliseconds() / 1000) - first_game_time + item3_game_time;
         /////////////////////////////////
         score = score_cnt / 5;
         /////////////////////////////////////////////

@@ -36,10 +36,10 @@ public class Popup_Pic_Load_Scr : MonoBehaviour {
         // A null texture leaves whatever picture the widget already had.
         if (texture != null)
         {
-            popup_prefeb.transform.Find("Contents_View").transform.Find("UIGrid").transform.Find("Picture_Texture").GetComponent<UITexture>().mainTexture = texture;
+            popup_prefeb.transform.Find("Contents_View").Find("UIGrid").Find("Picture_Texture").GetComponent<UITexture>().mainTexture = texture;
             // Sizes the widget to the texture's pixel dimensions, so it must come after the
             // texture is assigned.
-            popup_prefeb.transform.Find("Contents_View").transform.Find("UIGrid").transform.Find("Picture_Texture").GetComponent<UITexture>().MakePixelPerfect();
+            popup_prefeb.transform.Find("Contents_View").Find("UIGrid").Find("Picture_Texture").GetComponent<UITexture>().MakePixelPerfect();
         }
     }
 

@@ -67,7 +67,7 @@ public class Popup_Scr : MonoBehaviour
                 }
                 else
                 {
-                    GameHttpResult_Scr.instance.Rank_Center_Register_Http(nickname.text.ToString());
+                    GameHttpResult_Scr.instance.Rank_Center_Register_Http(nickname.text);
                 }
                 break;
 
@@ -87,7 +87,7 @@ public class Popup_Scr : MonoBehaviour
                 }
                 else
                 {
-                    GameHttpResult_Scr.instance.User_Nick_Update_Http(nickname.text.ToString());
+                    GameHttpResult_Scr.instance.User_Nick_Update_Http(nickname.text);
                 }
                 break;
 

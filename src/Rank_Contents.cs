@@ -55,7 +55,7 @@ public class Rank_Contents : GeneralContents {
 				// is appended to the upload base URL.
 				if(!string.IsNullOrEmpty (url) && url != null)
 				{
-					StartCoroutine (GameMgr.instance.Load_GetTexture (GlobalVars.Gweburl_upload_url + url, m_GridIndex, new System.Action<Texture2D, int>(LoadImage)));
+					StartCoroutine (GameMgr.instance.Load_GetTexture (GlobalVars.Gweburl_upload_url + url, m_GridIndex, LoadImage));
 				}else{
 					Rank_Prefeb.transform.Find ("Image_Texture").GetComponent<UITexture>().mainTexture = Resources.Load("Noimage/world_pic1", typeof(Texture2D)) as Texture;
 				}
