@@ -1860,16 +1860,16 @@ public class GameMain_Scr : MonoBehaviour
 	// pause and focus
 	//=================================================================================================================
 
-	void OnApplicationPause( bool alwaysNeedEmpty )
+	void OnApplicationPause( bool pauseStatus )
 	{
-		if ( alwaysNeedEmpty )        //in app close       
+		if ( pauseStatus )        //in app close       
 		{
 		}
 	}
 
-	void OnApplicationFocus( bool alwaysNeedEmpty )
+	void OnApplicationFocus( bool hasFocus )
 	{
-		focus_state = alwaysNeedEmpty;
+		focus_state = hasFocus;
 		// Both lifecycle handlers have empty bodies, and pause_state is never assigned in this
 		// class.
 		if ( !focus_state && pause_state )      //in app restart, progressbar hide

@@ -294,7 +294,7 @@ public class WorldRank_Scr : MonoBehaviour {
 			fame_list_sort2_entry Temp_Sort_2_Entry = new fame_list_sort2_entry();
 			// del is read after the inner loop has run, so a duplicate row already carries its
 			// final 1 here.
-			Temp_Sort_2_Entry.index = tmp_fame_sort1_list[i].del;
+			Temp_Sort_2_Entry.del = tmp_fame_sort1_list[i].del;
 			Temp_Sort_2_Entry.nick = tmp_fame_sort1_list[i].nick;
 			Temp_Sort_2_Entry.score = tempScore;
 			Temp_Sort_2_Entry.count = tempCount;
@@ -303,7 +303,7 @@ public class WorldRank_Scr : MonoBehaviour {
 		}
 		
 		//삭제해야할 행들을 삭제한다.
-		tmp_fame_sort2_list.RemoveAll(tmp_fame_sort2_list => tmp_fame_sort2_list.index == 1);
+		tmp_fame_sort2_list.RemoveAll(entry => entry.del == 1);
 		
 		// Bubble sort, descending by count. The comparison is strict, so nicknames with equal
 		// counts keep their first-appearance order, which is the month order of the fame list.

@@ -1,9 +1,9 @@
 /// <summary>
-/// Adds index and count to nick and score, both ints usable directly.
+/// Adds del and count to nick and score, both ints usable directly.
 /// </summary>
 public class fame_list_sort2_entry
 {
-    public int index;
+    public int del;
     public string nick;
     public int score;
     public int count;
