@@ -26,8 +26,7 @@ public class Popup_Scr : MonoBehaviour
 
             // 애플리케이션 종료
             case 1:
-                Process currentProcess = Process.GetCurrentProcess();
-                currentProcess.Kill();
+                Process.GetCurrentProcess().Kill();
                 Application.Quit();
                 break;
 
